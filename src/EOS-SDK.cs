@@ -8,6 +8,15 @@ namespace Epic.OnlineServices
         object data = null;
 
         /// <summary>
+        /// Boxes the given value through the private setter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BoxedData(object data)
+        {
+            Data = data;
+        }
+
+        /// <summary>
         /// The setter is private, so outside code can only read the boxed value.
         /// </summary>
         public object Data
