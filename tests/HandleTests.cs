@@ -13,11 +13,10 @@ namespace Tests
         }
     }
 
-    class OtherWrapper : Handle
+    class OtherWrapper : Wrapper
     {
-        public OtherWrapper(long pointer)
+        public OtherWrapper(long pointer) : base(pointer)
         {
-            InnerHandle = new IntPtr(pointer);
         }
     }
 
