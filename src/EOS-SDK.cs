@@ -53,10 +53,10 @@ namespace Epic.OnlineServices
             {
                 return true;
             }
-            Handle identity = obj as Handle;
+            Handle other = obj as Handle;
             // Equality rests on the pointer alone, so wrappers of different subclasses holding the
             // same pointer compare equal.
-            if (identity != null && identity.InnerHandle == InnerHandle)
+            if (other != null && other.InnerHandle == InnerHandle)
             {
                 return true;
             }
